@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public enum GhostColor
+{
+	Green,
+	Blue,
+	Yellow,
+	Red
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+
+[System.Serializable]
+public class notOpen : MonoBehaviour
+{
+	public bool enter;
+	public GameObject aPlayer;
+
+	public notOpen()
+	{
+	}
+
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		// This matches on the object's name, whereas ZoneTrigger matches on its tag.
+		if (other.gameObject.name == "Player")
+		{
+			((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).OpenZone = true;
+		}
+	}
+
+	public virtual void OnTriggerExit(Collider other)
+	{
+		if (other.gameObject.name == "Player")
+		{
+			((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).OpenZone = false;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
