@@ -55,15 +55,11 @@ public class CAM_Anim : MonoBehaviour {
 				TextREC.text = "";
 			}
 		
-		// TimerFrame goes up by deltaTime twice per step, so the blink runs at twice the rate of
-		// the threshold values.
 		TimerFrame += Time.deltaTime;
 		
 		if (TimerFrame >= 2) {
 			TimerFrame = 0; 
 		}
-		
-		TimerFrame += Time.deltaTime;
 	}
 	
 	/// <summary>

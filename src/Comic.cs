@@ -93,8 +93,8 @@ public class Comic : MonoBehaviour {
 				PagNum = 6;
 			}
 		}
-		// Coming back from page 10 brings back the Next button that was hidden there.
-		if (Option == "END" && PagNum < 10) btnNext.SetActive(true);
+		// Coming back from the last page brings back the Next button that was hidden there.
+		if (PagNum < 10) btnNext.SetActive(true);
 		PagStatus(PagNum);
 	}
 	

@@ -75,6 +75,8 @@ public class GAMEPLAY : MonoBehaviour
 			PlayTimer += Time.deltaTime;
         }
 		
+		SoundsHorror();
+		
 		Sings = Player.gameObject.GetComponent<Player_Items>().Sings;
 		Book = Player.gameObject.GetComponent<Player_Items>().Book;
 		Cross = Player.gameObject.GetComponent<Player_Items>().Cross;
@@ -298,8 +300,7 @@ public class GAMEPLAY : MonoBehaviour
 	{
 		bool boolean = true;	
 		
-		if(Ghost1.GetComponent<ENEMY_2>().EnemyFollow == boolean || Ghost2.GetComponent<ENEMY_2>().EnemyFollow == boolean || Ghost3.GetComponent<ENEMY_2>().EnemyFollow == boolean || Enemy1.GetComponent<ENEMY_2>().EnemyFollow == boolean || Skull.GetComponent<ENEMY_2>().EnemyFollow == boolean)
-			Follow = true;
+		Follow = Ghost1.GetComponent<ENEMY_2>().EnemyFollow == boolean || Ghost2.GetComponent<ENEMY_2>().EnemyFollow == boolean || Ghost3.GetComponent<ENEMY_2>().EnemyFollow == boolean || Enemy1.GetComponent<ENEMY_2>().EnemyFollow == boolean || Skull.GetComponent<ENEMY_2>().EnemyFollow == boolean;
 			
 		if(Follow == false)
 		{
