@@ -20,7 +20,7 @@ namespace Host
 
 		readonly TextWriter output;
 		Vector2? stick;
-		string level = "";
+		int loads, reported;
 		Dictionary<GameObject, bool> shown = new Dictionary<GameObject, bool>();
 		Dictionary<Component, string> texts = new Dictionary<Component, string>();
 		string drawn = "";
@@ -39,10 +39,10 @@ namespace Host
 			Screen.SetResolution(800, 480, false);
 			AudioSource.started.Clear();
 			PlayerLoop.errors.Clear();
-			SceneManager.builder = Scenes.Build;
+			SceneManager.builder = name => { loads++; Scenes.Build(name); };
 			SceneManager.LoadScene(scene);
 			stick = null;
-			level = "";
+			reported = 0;
 			Ended = false;
 			Frame();
 			return Report();
@@ -55,7 +55,7 @@ namespace Host
 			if (words.Count == 0) return "";
 			string error = Command(words[0], words.Skip(1).ToList());
 			// A level loaded at the end of the frame is shown after its first frame.
-			if (error == null && level != Application.loadedLevelName) Frame();
+			if (error == null && loads != reported) Frame();
 			string printed = error != null ? error + "\n" : Report();
 			output.Write(printed);
 			Ended |= Application.quit;
@@ -145,11 +145,11 @@ namespace Host
 		string Report()
 		{
 			StringBuilder printed = new StringBuilder();
-			bool newLevel = level != Application.loadedLevelName;
+			bool newLevel = loads != reported;
 			if (newLevel)
 			{
-				level = Application.loadedLevelName;
-				printed.AppendLine("level " + level);
+				reported = loads;
+				printed.AppendLine("level " + Application.loadedLevelName);
 				shown.Clear();
 				texts.Clear();
 			}

@@ -40,7 +40,7 @@ namespace Host
 
 		static readonly HashSet<string> startOff = new HashSet<string>
 		{
-			"Loading", "_Credits_Info", "_Credits_Info_Esp", "_Credits_Close", "DeadMenu", "DeadScene", "EnemyDead",
+			"Loading", "_Continue", "_Credits_Info", "_Credits_Info_Esp", "_Credits_Close", "DeadMenu", "DeadScene", "EnemyDead",
 			"InsideIcon", "IconSing", "Icon_Hand", "Glasses", "EnemyGreen", "EnemyBlue", "EnemyYellow", "EnemyRed",
 			"Enemy", "Camx", "CAM_Canvas", "Enemy1", "Skull_Enemy"
 		};
