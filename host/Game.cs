@@ -53,7 +53,15 @@ namespace Host
 		{
 			List<string> words = Words(line);
 			if (words.Count == 0) return "";
-			string error = Command(words[0], words.Skip(1).ToList());
+			string error;
+			try
+			{
+				error = Command(words[0], words.Skip(1).ToList());
+			}
+			catch (Exception e)
+			{
+				error = "cannot run " + line.Trim() + ": " + (e.InnerException ?? e).Message;
+			}
 			// A level loaded at the end of the frame is shown after its first frame.
 			if (error == null && loads != reported) Frame();
 			string printed = error != null ? error + "\n" : Report();
@@ -91,8 +99,10 @@ namespace Host
 					Frame();
 					return null;
 				case "stick":
+					UltimateJoystickJAVA joystick = Find("MovFoot")?.GetComponent<UltimateJoystickJAVA>();
+					if (joystick == null) return "no move joystick in this scene";
 					stick = Number(args[0]) == 0 && Number(args[1]) == 0 ? null : new Vector2(Number(args[0]), Number(args[1]));
-					Find("MovFoot").GetComponent<UltimateJoystickJAVA>().offset = stick ?? Vector2.zero;
+					joystick.offset = stick ?? Vector2.zero;
 					return null;
 				case "show":
 					GameObject shownObject = Find(string.Join(" ", args));
