@@ -45,7 +45,9 @@ namespace Host
 			reported = 0;
 			Ended = false;
 			Frame();
-			return Report();
+			string printed = Report();
+			output.Write(printed);
+			return printed;
 		}
 
 		/// <summary>Runs one command line and returns what it printed.</summary>
@@ -76,7 +78,7 @@ namespace Host
 			{
 				case "quit":
 					Ended = true;
-					return "";
+					return null;
 				case "wait":
 					for (int frames = (int)Math.Round(Number(args[0]) / Step); frames > 0 && !Application.quit; frames--) Frame();
 					return null;

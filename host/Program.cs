@@ -10,7 +10,7 @@ namespace Host
 		public static int Main()
 		{
 			Game game = new Game(Console.Out);
-			Console.Write(game.Load("1_Cover"));
+			game.Load("1_Cover");
 			string line;
 			while (!game.Ended && (line = Console.ReadLine()) != null)
 			{
