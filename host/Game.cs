@@ -224,7 +224,7 @@ namespace Host
 		static float Number(string text) => float.Parse(text, CultureInfo.InvariantCulture);
 
 		/// <summary>An object by name, an active one first.</summary>
-		static GameObject Find(string name) =>
+		public static GameObject Find(string name) =>
 			SceneManager.objects.FirstOrDefault(o => o.name == name && o.activeSelf) ?? SceneManager.objects.FirstOrDefault(o => o.name == name);
 
 		static List<string> Words(string line)

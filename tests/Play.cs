@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using Host;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 // The engine's state is static, so the tests run one at a time.
@@ -27,8 +26,9 @@ static class Play
 		return game;
 	}
 
-	public static GameObject Find(string name) =>
-		SceneManager.objects.FirstOrDefault(o => o.name == name && o.activeSelf) ?? SceneManager.objects.First(o => o.name == name);
+	public static readonly string[] Items = { "Book", "Cross", "Shape", "Clock", "Photo", "Skull", "MusicBox" };
+
+	public static GameObject Find(string name) => Game.Find(name);
 
 	public static T Get<T>(string name) => Find(name).GetComponent<T>();
 

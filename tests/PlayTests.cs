@@ -6,8 +6,6 @@ using static Play;
 /// <summary>Signs, items, the finish, the enemies and the menus of 1_Hospital.</summary>
 public class PlayTests
 {
-	static readonly string[] Items = { "Book", "Cross", "Shape", "Clock", "Photo", "Skull", "MusicBox" };
-
 	static ENEMY_2 Enemy(string name) => Get<ENEMY_2>(name);
 
 	[Fact]

@@ -6,8 +6,6 @@ using static Play;
 /// <summary>The rules that the jobs rest on: difficulty totals, the enemy schedule and the enemies' sight.</summary>
 public class RuleTests
 {
-	static readonly string[] Items = { "Book", "Cross", "Shape", "Clock", "Photo", "Skull", "MusicBox" };
-
 	[Fact]
 	public void EachDifficultyHasItsSignTotalForTheCounterAndTheFinish()
 	{
