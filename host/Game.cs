@@ -20,7 +20,9 @@ namespace Host
 
 		readonly TextWriter output;
 		Vector2? stick;
-		int loads, reported;
+		int loads, reported, found = -1;
+		Transform player, eye;
+		UltimateJoystickJAVA joystick;
 		Dictionary<GameObject, bool> shown = new Dictionary<GameObject, bool>();
 		Dictionary<Component, string> texts = new Dictionary<Component, string>();
 		string drawn = "";
@@ -101,7 +103,6 @@ namespace Host
 					Frame();
 					return null;
 				case "stick":
-					UltimateJoystickJAVA joystick = Find("MovFoot")?.GetComponent<UltimateJoystickJAVA>();
 					if (joystick == null) return "no move joystick in this scene";
 					stick = Number(args[0]) == 0 && Number(args[1]) == 0 ? null : new Vector2(Number(args[0]), Number(args[1]));
 					joystick.offset = stick ?? Vector2.zero;
@@ -147,9 +148,16 @@ namespace Host
 
 		void Frame()
 		{
-			GameObject player = Find("Player"), camera = Find("Main Camera");
-			if (player != null && camera != null) camera.transform.position = player.transform.position + new Vector3(0f, 1.6f, 0f);
-			if (stick != null) Find("MovFoot").GetComponent<UltimateJoystickJAVA>().offset = stick.Value;
+			// The objects the host drives are looked up once a scene.
+			if (found != loads)
+			{
+				found = loads;
+				player = Find("Player")?.transform;
+				eye = Find("Main Camera")?.transform;
+				joystick = Find("MovFoot")?.GetComponent<UltimateJoystickJAVA>();
+			}
+			if (player != null && eye != null) eye.position = player.position + new Vector3(0f, 1.6f, 0f);
+			if (stick != null && joystick != null) joystick.offset = stick.Value;
 			PlayerLoop.Frame(Step);
 		}
 
