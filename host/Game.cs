@@ -220,6 +220,7 @@ namespace Host
 		{
 			if (value == null) return "null";
 			if (value is string s) return "\"" + s + "\"";
+			if (value is Material material) return Format(material.mainTexture);
 			if (value is IDictionary dictionary)
 				return "{" + string.Join(", ", dictionary.Keys.Cast<object>().Select(k => k + ": " + Format(dictionary[k]))) + "}";
 			if (value is IEnumerable list) return "[" + string.Join(", ", list.Cast<object>().Select(Format)) + "]";

@@ -27,6 +27,7 @@ namespace Host
 			["Detector1"] = "Detector",
 			["OpenDoor"] = "Door",
 			["Open_Door.InsideIcon"] = "Icon_Hand",
+			["BedHide.InsideIcon"] = "BedIcon",
 			["GAMEPLAY.Skull"] = "Skull_Enemy",
 			["TouchGUI.Enemy2"] = "Ghost1",
 			["TouchGUI.Enemy3"] = "Ghost2",

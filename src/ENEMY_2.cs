@@ -198,9 +198,9 @@ public class ENEMY_2 : MonoBehaviour
 				}
 			}
 		}
-		// KillPlayer's 3 s timer only advances while this keeps calling it. DeadAnimEnd stops the
-		// calls once the menu is up.
-		if (!(Vector3.Distance(transform.position, Player.transform.position) > (float)AttackDist) && !DeadAnimEnd)
+		// Once the kill has begun, KillPlayer runs its 3 s timer to the end wherever the enemy
+		// goes. DeadAnimEnd stops the calls once the menu is up.
+		if ((Kill || !(Vector3.Distance(transform.position, Player.transform.position) > (float)AttackDist)) && !DeadAnimEnd)
 		{
 			KillPlayer();
 		}
@@ -307,6 +307,7 @@ public class ENEMY_2 : MonoBehaviour
 					}
 					else if (BeforeStatus == eEnemyStatus.PatrollingTimer || BeforeStatus == eEnemyStatus.PatrollingWayPoint || BeforeStatus == eEnemyStatus.Teleport)
 					{
+						vEnemyStatus = OriginStatus;
 						Enemy_Status(OriginStatus);
 					}
 					OpenDoorEnter = false;
@@ -423,7 +424,7 @@ public class ENEMY_2 : MonoBehaviour
 		{
 			nav.speed = 1;
 			PatrolTimer = 0f;
-			Point = UnityEngine.Random.Range(0, WayPoints.Length - 1);
+			Point = UnityEngine.Random.Range(0, WayPoints.Length);
 			// Wait is a whole number from 30 to 299 seconds.
 			PatrolWaitTime = UnityEngine.Random.Range(30, 300);
 			nav.SetDestination(WayPoints[Point].transform.position);
@@ -449,7 +450,7 @@ public class ENEMY_2 : MonoBehaviour
 		{
 			nav.speed = 1;
 			PatrolTimer = 0f;
-			Point = UnityEngine.Random.Range(0, WayPoints.Length - 1);
+			Point = UnityEngine.Random.Range(0, WayPoints.Length);
 			nav.SetDestination(WayPoints[Point].transform.position);
 			NewWayPoint = false;
 		}
@@ -596,12 +597,12 @@ public class ENEMY_2 : MonoBehaviour
 		// Enemies tagged EnemyYellow teleport over their own waypoint set.
 		if (gameObject.tag == "EnemyYellow")
 		{
-			int index = UnityEngine.Random.Range(0, WayPointsGhost2.Length - 1);
+			int index = UnityEngine.Random.Range(0, WayPointsGhost2.Length);
 			gameObject.transform.position = WayPointsGhost2[index].transform.position;
 		}
 		else
 		{
-			int index2 = UnityEngine.Random.Range(0, WayPointsGhost.Length - 1);
+			int index2 = UnityEngine.Random.Range(0, WayPointsGhost.Length);
 			gameObject.transform.position = WayPointsGhost[index2].transform.position;
 		}
 	}

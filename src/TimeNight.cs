@@ -30,8 +30,6 @@ public class TimeNight : MonoBehaviour
 				TimerMn = TimerMn + 10;
 				if (TimerMn >= 60)
 				{
-					// Minutes wrap independently of the hour timer. Six 60 s steps reach 60 just
-					// as the 360 s hour tick fires.
 					TimerMn = 0;
 				}
 			}
@@ -47,7 +45,10 @@ public class TimeNight : MonoBehaviour
 				{
 					TimerHr++;
 				}
+				// The hour tick also restarts the minutes, so the two clocks never drift apart.
 				TimerInterval = 0;
+				TimerIntervalMn = 0;
+				TimerMn = 0;
 			}
 			else
 			{
@@ -63,8 +64,8 @@ public class TimeNight : MonoBehaviour
 				}
 				if (TimerHr != 11)
 				{
-					// A "0" is prefixed to every AM hour, so hour 3 reads "03".
-					TimerText = Timeleng + " 0" + TimerHr + ":" + TimerMn + Format + " AM";
+					// A "0" is prefixed to AM hours under 10, so hour 3 reads "03" and hour 10 "10".
+					TimerText = Timeleng + (TimerHr < 10 ? " 0" : " ") + TimerHr + ":" + TimerMn + Format + " AM";
 				}
 				else
 				{

@@ -23,8 +23,8 @@ public class fps : MonoBehaviour
 	public virtual void Update()
 	{
 		timeleft -= Time.deltaTime;
-		// Scaling by timeScale makes the shown rate 0 while paused.
-		accum += Time.timeScale / Time.deltaTime;
+		// A paused frame has no deltaTime and counts as a rate of 0.
+		accum += Time.deltaTime > 0 ? Time.timeScale / Time.deltaTime : 0;
 		++frames;
 		if (timeleft <= 0)
 		{

@@ -138,6 +138,7 @@ public class PlayTests
 		Assert.True(On("DeadScene") && On("EnemyDead"));
 		Assert.False(On("Player"));
 		Assert.Equal(0, PlayerPrefs.GetInt("DEAD"));
+		game.Do("move Ghost1 0 0 200");
 		game.Do("wait 3.1");
 		Assert.Equal(1, PlayerPrefs.GetInt("DEAD"));
 		Assert.True(PlayerPrefs.GetFloat("TIME") > 5f);
@@ -163,6 +164,16 @@ public class PlayTests
 		Assert.Equal(Find("WayPointOut").transform.position, Find("Ghost3").transform.position);
 		game.Do("wait 3");
 		Assert.Contains(Find("Ghost2").transform.position, GameObject.FindGameObjectsWithTag("WayPointGhost2").Select(p => p.transform.position));
+		Enemy("Ghost2").GhostTeleportTimerMax = 1;
+		Enemy("Ghost2").GhostTeleportTimerMin = 0;
+		game.Do("wait 13.1");
+		var visited = new System.Collections.Generic.HashSet<Vector3>();
+		for (int frame = 0; frame < 100; frame++)
+		{
+			game.Do("wait 0.02");
+			visited.Add(Find("Ghost2").transform.position);
+		}
+		Assert.Equal(GameObject.FindGameObjectsWithTag("WayPointGhost2").Select(p => p.transform.position).ToHashSet(), visited);
 	}
 
 	[Fact]
@@ -170,16 +181,18 @@ public class PlayTests
 	{
 		var game = Start("1_Hospital", ("OPTION", "NewGame"));
 		game.Do("enter Ghost1 Door");
+		game.Do("enter Ghost2 Door");
 		game.Do("wait 1.5");
 		ENEMY_2 ghost = Enemy("Ghost1");
 		Assert.Equal(eEnemyStatus.OpenDoor, ghost.vEnemyStatus);
 		Assert.True(ghost.Anim.GetBool("Open"));
 		Assert.Equal(0f, ghost.GetComponent<NavMeshAgent>().speed);
 		Assert.False(Get<Open_Door>("Door").open);
-		string printed = game.Do("wait 0.6");
+		string printed = game.Do("wait 0.7");
 		Assert.True(Get<Open_Door>("Door").open);
 		Assert.Contains("♪ SoundOpenDoor", printed);
 		Assert.Contains(ghost.vEnemyStatus, new[] { eEnemyStatus.PatrollingWayPoint, eEnemyStatus.idle });
+		Assert.Equal(eEnemyStatus.Teleport, Enemy("Ghost2").vEnemyStatus);
 	}
 
 	[Fact]

@@ -16,11 +16,24 @@ public class WorldTests
 		game.Do("wait 60.1");
 		Assert.Equal("HR: 11:10 PM", Text("GUITextTimer"));
 		Assert.Equal("01 : 00 ", Text("timerLabel"));
-		game.Do("wait 300");
-		Assert.Equal("HR: 00:00 AM", Text("GUITextTimer"));
+		game.Do("wait 299.8");
+		Assert.Equal("HR: 11:50 PM", Text("GUITextTimer"));
+		Assert.Equal("HR: 00:00 AM", NextClockText(game));
+		Get<TimeNight>("GamePlay").TimerHr = 9;
+		game.Do("wait 359.8");
+		Assert.Equal("HR: 09:50 AM", Text("GUITextTimer"));
+		Assert.Equal("HR: 10:00 AM", NextClockText(game));
 		game.Do("_Pause");
 		game.Do("wait 70");
-		Assert.Equal("HR: 00:00 AM", Text("GUITextTimer"));
+		Assert.Equal("HR: 10:00 AM", Text("GUITextTimer"));
+	}
+
+	static string NextClockText(Host.Game game)
+	{
+		string shown = Text("GUITextTimer");
+		while (Text("GUITextTimer") == shown)
+			game.Do("wait 0.02");
+		return Text("GUITextTimer");
 	}
 
 	[Fact]
@@ -83,6 +96,7 @@ public class WorldTests
 		game.Do("stick 0 0");
 		game = Start("1_Hospital", ("OPTION", "Continue"));
 		game.Do("enter Bed Mirage");
+		Assert.True(Get<BedHide>("Bed").InsideIcon.activeSelf);
 		Assert.Contains("♪ HideDownAudio", game.Do("_PressButton"));
 		Assert.Equal("hiddenBed", Get<TouchGUI>("Player").StatusArea);
 		Assert.False(On("LeftControl"));
@@ -131,6 +145,7 @@ public class WorldTests
 		Material screen = Get<Renderer>("ScreenDetector").material;
 		game.Do("enter Detector Ghost1");
 		Assert.Same(detector.ScreenDetectorGhost, screen.mainTexture);
+		Assert.Contains("material=ScreenDetectorGhost", game.Do("show ScreenDetector"));
 		Assert.True(alarm.isPlaying && alarm.loop);
 		Assert.Same(detector.SoundDetect, alarm.clip);
 		game.Do("exit Detector Ghost1");
@@ -187,6 +202,9 @@ public class WorldTests
 		Assert.Equal(300, Application.targetFrameRate);
 		game.Do("wait 0.6");
 		Assert.Equal("60.00", Get<GUIText>("fps").text);
+		foreach (string step in new[] { "_Pause", "wait 1", "_UnPause", "wait 0.6" })
+			game.Do(step);
+		Assert.InRange(float.Parse(Get<GUIText>("fps").text, System.Globalization.CultureInfo.InvariantCulture), 0f, 60f);
 		TextWriter console = Console.Out;
 		StringWriter printed = new StringWriter();
 		Console.SetOut(printed);
