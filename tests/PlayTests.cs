@@ -163,7 +163,8 @@ public class PlayTests
 		game.Do("wait 3");
 		Assert.Equal(Find("WayPointOut").transform.position, Find("Ghost3").transform.position);
 		game.Do("wait 3");
-		Assert.Contains(Find("Ghost2").transform.position, GameObject.FindGameObjectsWithTag("WayPointGhost2").Select(p => p.transform.position));
+		var ghostSpots = GameObject.FindGameObjectsWithTag("WayPointGhost2").Select(p => p.transform.position).ToHashSet();
+		Assert.Contains(Find("Ghost2").transform.position, ghostSpots);
 		Enemy("Ghost2").GhostTeleportTimerMax = 1;
 		Enemy("Ghost2").GhostTeleportTimerMin = 0;
 		game.Do("wait 13.1");
@@ -173,7 +174,7 @@ public class PlayTests
 			game.Do("wait 0.02");
 			visited.Add(Find("Ghost2").transform.position);
 		}
-		Assert.Equal(GameObject.FindGameObjectsWithTag("WayPointGhost2").Select(p => p.transform.position).ToHashSet(), visited);
+		Assert.Equal(ghostSpots, visited);
 	}
 
 	[Fact]
