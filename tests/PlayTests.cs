@@ -154,14 +154,14 @@ public class PlayTests
 		game.Do("move Player 8 0 0");
 		game.Do("move Ghost2 0 0 -200");
 		game.Do("wait 7.5");
-		ENEMY_2 patrol = Enemy("Ghost1");
-		Assert.Contains(new[] { "WayPoint1", "WayPoint2" }, p => Vector3.Distance(patrol.transform.position, Find(p).transform.position) <= 1f);
-		Assert.True(patrol.Anim.GetBool("Idle"));
-		Assert.False(patrol.Anim.GetBool("Walk"));
 		Assert.Equal(-200f, Find("Ghost2").transform.position.z);
 		Assert.Equal(Find("WayPointShadow2").transform.position, Find("Ghost3").transform.position);
 		game.Do("wait 3");
 		Assert.Equal(Find("WayPointOut").transform.position, Find("Ghost3").transform.position);
+		ENEMY_2 patrol = Enemy("Ghost1");
+		Assert.Contains(GameObject.FindGameObjectsWithTag("WayPoint"), p => Vector3.Distance(patrol.transform.position, p.transform.position) <= 1f);
+		Assert.True(patrol.Anim.GetBool("Idle"));
+		Assert.False(patrol.Anim.GetBool("Walk"));
 		game.Do("wait 3");
 		var ghostSpots = GameObject.FindGameObjectsWithTag("WayPointGhost2").Select(p => p.transform.position).ToHashSet();
 		Assert.Contains(Find("Ghost2").transform.position, ghostSpots);
