@@ -16,6 +16,7 @@ public class Detector : MonoBehaviour {
 	private bool EnemyRed;
 	private bool EnemyBlue;
 	private bool EnemyYellow;
+	private int Targets;
     
     public bool vDetector = true;
 	
@@ -23,17 +24,19 @@ public class Detector : MonoBehaviour {
 	}
 	
 	public void Update () {
-		// ClearSing is a one-frame request; it resets the screen and sound, then clears itself.
+		// ClearSing is a one-frame request; it resets the screen, sound and count, then clears itself.
 		if (ClearSing) {
 			ScreenDetector.GetComponent<Renderer>().material.mainTexture = ScreenDetectorNotGhost;
 			GetComponent<AudioSource>().Stop();
 			Sings = false;
+			Targets = 0;
 			ClearSing = false;	
 		}
 	}
 	
 	public void OnTriggerEnter(Collider other) {
 		if (other.gameObject.tag == "EnemyRed" || other.gameObject.tag == "EnemyGreen"|| other.gameObject.tag == "EnemyBlue"|| other.gameObject.tag == "EnemyYellow" || other.gameObject.name == "Sing_Trigger"){
+			Targets++;
 			ScreenDetector.GetComponent<Renderer>().material.mainTexture = ScreenDetectorGhost;
 			// With vDetector off, the screen still changes but no sound plays.
 			if (vDetector) {
@@ -46,10 +49,13 @@ public class Detector : MonoBehaviour {
  
 	public void OnTriggerExit(Collider other) {
 		if (other.gameObject.tag == "EnemyRed" || other.gameObject.tag == "EnemyGreen" || other.gameObject.tag == "EnemyBlue" || other.gameObject.tag == "EnemyYellow" || other.gameObject.name == "Sing_Trigger"){
+			// The screen and alarm stay on while another enemy or sign is still inside.
+			if (--Targets > 0) return;
+			Targets = 0;
 			ScreenDetector.GetComponent<Renderer>().material.mainTexture = ScreenDetectorNotGhost;
 			GetComponent<AudioSource>().Stop();
 			ClearSing = true;
-		} else {
+		} else if (Targets == 0) {
 			ScreenDetector.GetComponent<Renderer>().material.mainTexture = ScreenDetectorNotGhost;
 			GetComponent<AudioSource>().Stop();
 			ClearSing = true;

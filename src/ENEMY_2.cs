@@ -573,6 +573,7 @@ public class ENEMY_2 : MonoBehaviour
 	{
 		float nearestDistance = float.PositiveInfinity;
 		Transform nearest = null;
+		nearestWaypoints.Clear();
 		GameObject[] wayPointsShadow = WayPointsShadow;
 		for (int index = 0; index < wayPointsShadow.Length; index++)
 		{

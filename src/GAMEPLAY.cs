@@ -48,7 +48,7 @@ public class GAMEPLAY : MonoBehaviour
 	
 	public virtual void Start ()
 	{
-		// A missing key reads as "" and gets the same count as NORMAL. Any other stored value
+		// A missing key reads as "" and gets the same count and schedule as NORMAL. Any other stored value
 		// leaves TotalSings at 0, so only the seven items gate the ending.
 		Difficulty = PlayerPrefs.GetString("Difficulty");
 		if(Difficulty == "EASY")
@@ -112,7 +112,7 @@ public class GAMEPLAY : MonoBehaviour
 
 		// The Sings ranges below don't overlap: 0–3, 4–6, 7–9, 10–11, 12 and 13–19. Lower
 		// thresholds make the hidden enemies appear sooner.
-		if(Difficulty == "NORMAL")
+		if(Difficulty == "NORMAL" || Difficulty == "")
 		{
 			
 			if(Book && Cross && Shape && Clock && Photo && ISkull && MusicBox)
@@ -205,8 +205,8 @@ public class GAMEPLAY : MonoBehaviour
 		}
 		else
 		{
-			// Every difficulty other than NORMAL, including EASY and HARD, uses this faster
-			// schedule.
+			// Every difficulty other than NORMAL or unset, including EASY and HARD, uses this
+			// faster schedule.
 			if(Book && Cross && Shape && Clock && Photo && ISkull && MusicBox)
 			{
 				Ghost2.SetActive(true);

@@ -22,5 +22,7 @@ namespace UnityScript.Lang
 		readonly List<object> items = new List<object>();
 
 		public void Add(object value) => items.Add(value);
+
+		public void Clear() => items.Clear();
 	}
 }

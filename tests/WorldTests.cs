@@ -144,11 +144,18 @@ public class WorldTests
 		AudioSource alarm = Get<AudioSource>("Detector");
 		Material screen = Get<Renderer>("ScreenDetector").material;
 		game.Do("enter Detector Ghost1");
+		game.Do("enter Detector Ghost2");
 		Assert.Same(detector.ScreenDetectorGhost, screen.mainTexture);
 		Assert.Contains("material=ScreenDetectorGhost", game.Do("show ScreenDetector"));
 		Assert.True(alarm.isPlaying && alarm.loop);
 		Assert.Same(detector.SoundDetect, alarm.clip);
-		game.Do("exit Detector Ghost1");
+		foreach (string other in new[] { "Door", "Ghost1" })
+		{
+			game.Do("exit Detector " + other);
+			Assert.Same(detector.ScreenDetectorGhost, screen.mainTexture);
+			Assert.True(alarm.isPlaying);
+		}
+		game.Do("exit Detector Ghost2");
 		Assert.Same(detector.ScreenDetectorNotGhost, screen.mainTexture);
 		Assert.False(alarm.isPlaying);
 		game.Do("mDetector");
