@@ -51,11 +51,10 @@ public class Detector : MonoBehaviour {
 		if (other.gameObject.tag == "EnemyRed" || other.gameObject.tag == "EnemyGreen" || other.gameObject.tag == "EnemyBlue" || other.gameObject.tag == "EnemyYellow" || other.gameObject.name == "Sing_Trigger"){
 			// The screen and alarm stay on while another enemy or sign is still inside.
 			if (--Targets > 0) return;
-			Targets = 0;
 			ScreenDetector.GetComponent<Renderer>().material.mainTexture = ScreenDetectorNotGhost;
 			GetComponent<AudioSource>().Stop();
 			ClearSing = true;
-		} else if (Targets == 0) {
+		} else if (Targets <= 0) {
 			ScreenDetector.GetComponent<Renderer>().material.mainTexture = ScreenDetectorNotGhost;
 			GetComponent<AudioSource>().Stop();
 			ClearSing = true;
