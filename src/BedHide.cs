@@ -41,12 +41,11 @@ public class BedHide : MonoBehaviour {
 	}
 	
 	public void  Update (){
-	    var vPressButtonHideBed = true;
 	    HandPressButton = ((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).PressButtonHideBed;
 	    
 	    // The hand button in TouchGUI is read every frame; MoveObject clears it on every step of a
 	    // move, so one press starts at most one toggle.
-	    if (HandPressButton == vPressButtonHideBed) 
+	    if (HandPressButton) 
 		{
 	        var posx = ((FootStep)MovFoot.GetComponent(typeof(FootStep))).posx;
 	        var posy = ((FootStep)MovFoot.GetComponent(typeof(FootStep))).posy;

@@ -143,7 +143,6 @@ public class ENEMY_2 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool value = true;
 		// StmpFollow holds last frame's value, so the chase sound starts or stops only when the
 		// chase begins or ends. Without it, Play would restart the clip every frame.
 		if (EnemyFollow != StmpFollow)
@@ -178,7 +177,7 @@ public class ENEMY_2 : MonoBehaviour
 		}
 		// The chase is re-issued each frame so the destination follows the player's current
 		// position.
-		if (vEnemyStatus == eEnemyStatus.Follow && EnemyFollow == value)
+		if (vEnemyStatus == eEnemyStatus.Follow && EnemyFollow)
 		{
 			Enemy_Status(eEnemyStatus.Follow);
 		}
@@ -208,7 +207,6 @@ public class ENEMY_2 : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		bool flag = true;
 		if (vEnemyStatus == eEnemyStatus.NearPoint)
 		{
 			// NearPoint alternates between the shadow waypoint nearest the player and WayPointOut.
@@ -220,7 +218,7 @@ public class ENEMY_2 : MonoBehaviour
 			{
 				Enemy_Status(eEnemyStatus.Follow);
 			}
-			else if (EnemyIn == flag)
+			else if (EnemyIn)
 			{
 				if (!(TimerIn < (float)RndTimerIn))
 				{
@@ -269,7 +267,7 @@ public class ENEMY_2 : MonoBehaviour
 		{
 			// Both flags come from OnTriggerEnter. The enemy searches for 3 s and then gives up,
 			// unless the player leaves the hiding place first.
-			if (SearchPlayer == flag && hiddenPlayer == flag)
+			if (SearchPlayer && hiddenPlayer)
 			{
 				if (!(TimerIdle < 3f))
 				{
@@ -301,7 +299,7 @@ public class ENEMY_2 : MonoBehaviour
 				// door and resumes the chase or its patrol.
 				if (!(TimerOpen < 2f))
 				{
-					if (EnemyFollow == flag)
+					if (EnemyFollow)
 					{
 						Enemy_Status(eEnemyStatus.Follow);
 					}
@@ -473,7 +471,6 @@ public class ENEMY_2 : MonoBehaviour
 
 	public virtual void OnTriggerStay(Collider other)
 	{
-		bool flag = true;
 		// The door is pushed open while the enemy stays in its trigger, except during the timed
 		// open pause.
 		if (other.gameObject.tag == "Door" || other.gameObject.name == "navMeshObs")
@@ -481,7 +478,7 @@ public class ENEMY_2 : MonoBehaviour
 			if (!OpenDoorEnter)
 			{
 				((Open_Door)other.GetComponent(typeof(Open_Door))).open = true;
-				if (vEnemyStatus == eEnemyStatus.OpenDoor && EnemyFollow == flag)
+				if (vEnemyStatus == eEnemyStatus.OpenDoor && EnemyFollow)
 				{
 					vEnemyStatus = eEnemyStatus.Follow;
 					Enemy_Status(vEnemyStatus);

@@ -298,9 +298,7 @@ public class GAMEPLAY : MonoBehaviour
 	/// </summary>
 	public virtual void SoundsHorror()
 	{
-		bool boolean = true;	
-		
-		Follow = Ghost1.GetComponent<ENEMY_2>().EnemyFollow == boolean || Ghost2.GetComponent<ENEMY_2>().EnemyFollow == boolean || Ghost3.GetComponent<ENEMY_2>().EnemyFollow == boolean || Enemy1.GetComponent<ENEMY_2>().EnemyFollow == boolean || Skull.GetComponent<ENEMY_2>().EnemyFollow == boolean;
+		Follow = Ghost1.GetComponent<ENEMY_2>().EnemyFollow || Ghost2.GetComponent<ENEMY_2>().EnemyFollow || Ghost3.GetComponent<ENEMY_2>().EnemyFollow || Enemy1.GetComponent<ENEMY_2>().EnemyFollow || Skull.GetComponent<ENEMY_2>().EnemyFollow;
 			
 		if(Follow == false)
 		{

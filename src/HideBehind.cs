@@ -16,9 +16,7 @@ public class HideBehind :
 	
 	public virtual void Update ()
 	{
-		bool Boleano = true;
-	    
-	    if(enter == Boleano)
+	    if(enter)
 		{
 		}
 	}

@@ -19,18 +19,14 @@ public class HideUnderTrigger : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter (Collider other)
 	{
-		bool Boleano = true;
-		
 	    if(other.gameObject.name == "Mirage")
-	        Enter = Boleano;
+	        Enter = true;
 			
 	}
 	
 	public virtual void OnTriggerExit (Collider other)
 	{
-		bool Boleano = false;
-	    
 		if(other.gameObject.name == "Mirage")
-	        Enter = Boleano;
+	        Enter = false;
 	}
 }

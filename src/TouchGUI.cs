@@ -39,12 +39,12 @@ public class TouchGUI : MonoBehaviour {
 		GetComponent<AudioSource>().Play();
 	}
 	void Update()
-    {	bool True=true;
-	    if(Enemy1.GetComponent<ENEMY_2>().EnemyFollow==True ||
-		   Enemy2.GetComponent<ENEMY_2>().EnemyFollow==True ||
-		   Enemy3.GetComponent<ENEMY_2>().EnemyFollow==True ||
-		   Enemy4.GetComponent<ENEMY_2>().EnemyFollow==True ||
-		   Enemy5.GetComponent<ENEMY_2>().EnemyFollow==True)
+    {
+	    if(Enemy1.GetComponent<ENEMY_2>().EnemyFollow ||
+		   Enemy2.GetComponent<ENEMY_2>().EnemyFollow ||
+		   Enemy3.GetComponent<ENEMY_2>().EnemyFollow ||
+		   Enemy4.GetComponent<ENEMY_2>().EnemyFollow ||
+		   Enemy5.GetComponent<ENEMY_2>().EnemyFollow)
 		{ Follow=true;}
 		else { Follow=false;}
 		
@@ -64,7 +64,6 @@ public class TouchGUI : MonoBehaviour {
 	/// player is in, and SingCollected clears the collect flag once used.
 	/// </summary>
 	public void _PressButton() {
-        bool True = true;
         // Both joysticks are reset so that tapping the button does not leave the player moving or
         // turning.
         moveTouchPad.ResetUltimateJoystick();
@@ -74,7 +73,7 @@ public class TouchGUI : MonoBehaviour {
 		if (SingZone==true) PressButtonSingCollect =true;
 					else PressButtonSingCollect =false;
 		// A door press counts only while the hand icon shows and OpenZone is false.
-		if (Icon_Hand.activeSelf==True && OpenZone==false) PressButtonOpenDoor=true;
+		if (Icon_Hand.activeSelf && OpenZone==false) PressButtonOpenDoor=true;
 		     else PressButtonOpenDoor=false;
 	}
 	
@@ -83,10 +82,9 @@ public class TouchGUI : MonoBehaviour {
 	/// switching it on.
 	/// </summary>
 	public void mDetector(){ 
-		bool True=true;
         moveTouchPad.ResetUltimateJoystick();
         rotateTouchPad.ResetUltimateJoystick();
-		if(_Detector.GetComponent<Detector>().vDetector==True)
+		if(_Detector.GetComponent<Detector>().vDetector)
 		{
 		_DetectorAnim.SetInteger("AnimDetector",1);
 		_DetectorAnim2.SetInteger("EnDetector",1);
