@@ -41,14 +41,14 @@ public class BedHide : MonoBehaviour {
 	}
 	
 	public void  Update (){
-	    HandPressButton = ((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).PressButtonHideBed;
+	    HandPressButton = aPlayer.GetComponent<TouchGUI>().PressButtonHideBed;
 	    
 	    // The hand button in TouchGUI is read every frame; MoveObject clears it on every step of a
 	    // move, so one press starts at most one toggle.
 	    if (HandPressButton) 
 		{
-	        var posx = ((FootStep)MovFoot.GetComponent(typeof(FootStep))).posx;
-	        var posy = ((FootStep)MovFoot.GetComponent(typeof(FootStep))).posy;
+	        var posx = MovFoot.GetComponent<FootStep>().posx;
+	        var posy = MovFoot.GetComponent<FootStep>().posy;
 	        
 	        // Hiding is only armed while the player stands in the zone, no move is running, and
 	        // the foot joystick reads exactly zero on both axes.
@@ -66,11 +66,11 @@ public class BedHide : MonoBehaviour {
 					StartCoroutine(MoveTT(true));
 					GetComponent<AudioSource>().PlayOneShot(HideUpAudio); 
 					status = 0;
-					((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).StatusArea = "";
+					aPlayer.GetComponent<TouchGUI>().StatusArea = "";
 	        } 
 				else {              
 					GetComponent<AudioSource>().PlayOneShot(HideDownAudio); 
-					((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).StatusArea = "hiddenBed";
+					aPlayer.GetComponent<TouchGUI>().StatusArea = "hiddenBed";
 					status = 1;
                		StartCoroutine(MoveTT(false));
              
@@ -82,8 +82,8 @@ public class BedHide : MonoBehaviour {
 	    if (other.gameObject.name == "Mirage") {
 	        EnterZone = true;
 	        PlayerInside = other.gameObject.name;
-	        ((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).HidenBeb = gameObject;
-	        ((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).HideBedZone = true;
+	        aPlayer.GetComponent<TouchGUI>().HidenBeb = gameObject;
+	        aPlayer.GetComponent<TouchGUI>().HideBedZone = true;
 	        InsideIcon.SetActive(true);
 	        
 	    }
@@ -92,8 +92,8 @@ public class BedHide : MonoBehaviour {
 	public void  OnTriggerExit ( Collider other  ){
 	    if (other.gameObject.name == "Mirage") {
 	        EnterZone = false;
-	        ((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).HidenBeb = null;
-	        ((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).HideBedZone = false;                   
+	        aPlayer.GetComponent<TouchGUI>().HidenBeb = null;
+	        aPlayer.GetComponent<TouchGUI>().HideBedZone = false;                   
 	        InsideIcon.SetActive(false);
 	        
 	        PressButton = false;
@@ -116,16 +116,16 @@ public class BedHide : MonoBehaviour {
 		if (Value == true) 
 			{
 					var aNum = PosY;
-		            var _centerCharacterController = ((CharacterController)aPlayer.GetComponent(typeof(CharacterController))).center;
+		            var _centerCharacterController = aPlayer.GetComponent<CharacterController>().center;
 		            _centerCharacterController.y = aNum;
-		            ((CharacterController)aPlayer.GetComponent(typeof(CharacterController))).center = _centerCharacterController;
+		            aPlayer.GetComponent<CharacterController>().center = _centerCharacterController;
 			
 				yield return StartCoroutine(MoveObject(aPlayer.transform, pointC,pointB, TimeMove));
 				
 					var aNum1 = 0;
-		            var _centerCharacterController1 = ((CharacterController)aPlayer.GetComponent(typeof(CharacterController))).center;
+		            var _centerCharacterController1 = aPlayer.GetComponent<CharacterController>().center;
 		            _centerCharacterController1.y = aNum1;
-		            ((CharacterController)aPlayer.GetComponent(typeof(CharacterController))).center = _centerCharacterController1;
+		            aPlayer.GetComponent<CharacterController>().center = _centerCharacterController1;
 					yield return StartCoroutine(MoveObject(aPlayer.transform, pointB, pointA, TimeMove));
 					LeftControl.SetActive(true);
 					MovePlayer = false;
@@ -135,9 +135,9 @@ public class BedHide : MonoBehaviour {
 		            // only returns after the leave move ends.
 		            LeftControl.SetActive(false);
 					var aNum = PosY;
-		            var _centerCharacterController = ((CharacterController)aPlayer.GetComponent(typeof(CharacterController))).center;
+		            var _centerCharacterController = aPlayer.GetComponent<CharacterController>().center;
 		            _centerCharacterController.y = aNum;
-		            ((CharacterController)aPlayer.GetComponent(typeof(CharacterController))).center = _centerCharacterController;
+		            aPlayer.GetComponent<CharacterController>().center = _centerCharacterController;
 					yield return StartCoroutine(MoveObject(aPlayer.transform, pointA, pointB, TimeMove));
 					yield return StartCoroutine(MoveObject(aPlayer.transform, pointB, pointC, TimeMove));
 					MovePlayer = false;
@@ -161,7 +161,7 @@ public class BedHide : MonoBehaviour {
 	        
 	        HandButton.SetActive(true);
 	        HandPressButton = false;
-	        ((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).PressButtonHideBed = HandPressButton;
+	        aPlayer.GetComponent<TouchGUI>().PressButtonHideBed = HandPressButton;
 	        
 	        yield return null;
 	    }

@@ -75,7 +75,7 @@ public class CAM_Anim : MonoBehaviour {
 				RenderSettings.fogEndDistance = 15;
 			    // When the player's zone matches this camera, the shared Camx view is shown in
 			    // place of the fixed camera.
-			    if (((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).Zone=="_CAM10")Camx.SetActive(true); else Cam10.SetActive(true);
+			    if (aPlayer.GetComponent<TouchGUI>().Zone=="_CAM10")Camx.SetActive(true); else Cam10.SetActive(true);
 				TextCamNum.text = "CAM10";
 				// MORGUE is used for both languages, so ESP and ENG share this label.
 				if (Language == "ESP" || Language == "ENG") TextZone.text = "MORGUE";
@@ -84,7 +84,7 @@ public class CAM_Anim : MonoBehaviour {
 				CAMS_Active();
 				RenderSettings.fogStartDistance = 6;
 				RenderSettings.fogEndDistance = 10;
-			    if (((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).Zone=="_CAM9")Camx.SetActive(true); else Cam9.SetActive(true);
+			    if (aPlayer.GetComponent<TouchGUI>().Zone=="_CAM9")Camx.SetActive(true); else Cam9.SetActive(true);
 				TextCamNum.text = "CAM 9";
 				if (Language == "ENG") TextZone.text = "NURSERY";
 				if (Language == "ESP") TextZone.text = "CUNEROS";
@@ -93,7 +93,7 @@ public class CAM_Anim : MonoBehaviour {
 				CAMS_Active();
 				RenderSettings.fogStartDistance = 10;
 				RenderSettings.fogEndDistance = 15;
-			    if (((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).Zone=="_CAM8")Camx.SetActive(true); else Cam8.SetActive(true);
+			    if (aPlayer.GetComponent<TouchGUI>().Zone=="_CAM8")Camx.SetActive(true); else Cam8.SetActive(true);
 				TextCamNum.text = "CAM 8";
 				if (Language == "ENG") TextZone.text = "HALLWAY ROOMS 300-305";
 				if (Language == "ESP") TextZone.text = "PASILLO CUARTOS 300-305";
@@ -102,7 +102,7 @@ public class CAM_Anim : MonoBehaviour {
 				CAMS_Active();
 				RenderSettings.fogStartDistance = 10;
 				RenderSettings.fogEndDistance = 15;
-			    if (((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).Zone=="_CAM7")Camx.SetActive(true); else Cam7.SetActive(true);
+			    if (aPlayer.GetComponent<TouchGUI>().Zone=="_CAM7")Camx.SetActive(true); else Cam7.SetActive(true);
 				TextCamNum.text = "CAM 7";
 				if (Language == "ENG") TextZone.text = "RECEPTION 2";
 				if (Language == "ESP") TextZone.text = "RECEPCIÓN 2";
@@ -111,7 +111,7 @@ public class CAM_Anim : MonoBehaviour {
 				CAMS_Active();
 				RenderSettings.fogStartDistance = 10;
 				RenderSettings.fogEndDistance = 15;
-			    if (((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).Zone=="_CAM6")Camx.SetActive(true); else Cam6.SetActive(true);
+			    if (aPlayer.GetComponent<TouchGUI>().Zone=="_CAM6")Camx.SetActive(true); else Cam6.SetActive(true);
 				TextCamNum.text = "CAM 6";
 				if (Language == "ENG") TextZone.text = "HALLWAY ROOMS 400-402";
 				if (Language == "ESP") TextZone.text = "PASILLO CUARTOS 400-402";
@@ -120,7 +120,7 @@ public class CAM_Anim : MonoBehaviour {
 			// this case does not set it.
 			case 5: 
 				CAMS_Active();
-			    if (((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).Zone=="_CAM5")Camx.SetActive(true); else Cam5.SetActive(true);
+			    if (aPlayer.GetComponent<TouchGUI>().Zone=="_CAM5")Camx.SetActive(true); else Cam5.SetActive(true);
 				TextCamNum.text = "CAM 5";
 				if (Language == "ENG") TextZone.text = "BASEMENT";
 				if (Language == "ESP") TextZone.text = "BODEGA";
@@ -130,7 +130,7 @@ public class CAM_Anim : MonoBehaviour {
 				CAMS_Active();
 				RenderSettings.fogStartDistance = 10;
 				RenderSettings.fogEndDistance = 15;
-			    if (((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).Zone=="_CAM4")Camx.SetActive(true); else Cam4.SetActive(true);
+			    if (aPlayer.GetComponent<TouchGUI>().Zone=="_CAM4")Camx.SetActive(true); else Cam4.SetActive(true);
 				TextCamNum.text = "CAM 4";
 				if (Language == "ENG") TextZone.text = "OPERATING ROOM";
 				if (Language == "ESP") TextZone.text = "QUIRÓFANO";
@@ -139,7 +139,7 @@ public class CAM_Anim : MonoBehaviour {
 				CAMS_Active();
 				RenderSettings.fogStartDistance = 10;
 				RenderSettings.fogEndDistance = 15;
-			    if (((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).Zone=="_CAM3")Camx.SetActive(true); else Cam3.SetActive(true);
+			    if (aPlayer.GetComponent<TouchGUI>().Zone=="_CAM3")Camx.SetActive(true); else Cam3.SetActive(true);
 				TextCamNum.text = "CAM 3";
 				if (Language == "ENG") TextZone.text = "DOCTOR'S OFFICE";
 				if (Language == "ESP") TextZone.text = "CONSULTORIO MÉDICO";
@@ -148,7 +148,7 @@ public class CAM_Anim : MonoBehaviour {
 				CAMS_Active();
 				RenderSettings.fogStartDistance = 10;
 				RenderSettings.fogEndDistance = 15;
-			    if (((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).Zone=="_CAM2")Camx.SetActive(true); else Cam2.SetActive(true);
+			    if (aPlayer.GetComponent<TouchGUI>().Zone=="_CAM2")Camx.SetActive(true); else Cam2.SetActive(true);
 				TextCamNum.text = "CAM 2";
 				if (Language == "ENG") TextZone.text = "HALLWAY ROOMS 100-104";
 				if (Language == "ESP") TextZone.text = "PASILLO CUARTOS 100-104";
@@ -163,7 +163,7 @@ public class CAM_Anim : MonoBehaviour {
 				INI_Canvas.SetActive(false);
 				RenderSettings.fogStartDistance = 10;
 				RenderSettings.fogEndDistance = 15;
-			    if (((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).Zone=="_CAM1")Camx.SetActive(true); else Cam1.SetActive(true);
+			    if (aPlayer.GetComponent<TouchGUI>().Zone=="_CAM1")Camx.SetActive(true); else Cam1.SetActive(true);
 				
 				break;
 			// Leaves the monitor: player camera and detector back on, joysticks reset, camera
@@ -176,7 +176,7 @@ public class CAM_Anim : MonoBehaviour {
 			    CamDetector.SetActive(true);
 				// The left control stays off while hidden under a bed, matching BedHide's move,
 				// which keeps it off.
-				if (((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).StatusArea=="hiddenBed") LeftControl.SetActive(false);
+				if (aPlayer.GetComponent<TouchGUI>().StatusArea=="hiddenBed") LeftControl.SetActive(false);
 				else LeftControl.SetActive(true);
 				RightControl.SetActive(true);
 				rotateTouchPad.ResetUltimateJoystick();

@@ -129,7 +129,7 @@ public class ENEMY_2 : MonoBehaviour
 
 	public virtual void Start()
 	{
-		nav = (NavMeshAgent)GetComponent(typeof(NavMeshAgent));
+		nav = GetComponent<NavMeshAgent>();
 		WayPointsShadow = GameObject.FindGameObjectsWithTag("WayPointShadow");
 		WayPointsGhost = GameObject.FindGameObjectsWithTag("WayPointGhost");
 		WayPointsGhost2 = GameObject.FindGameObjectsWithTag("WayPointGhost2");
@@ -158,11 +158,11 @@ public class ENEMY_2 : MonoBehaviour
 			}
 		}
 		StmpFollow = EnemyFollow;
-		if (((TouchGUI)Player.GetComponent(typeof(TouchGUI))).Dead)
+		if (Player.GetComponent<TouchGUI>().Dead)
 		{
 			GetComponent<AudioSource>().Stop();
 		}
-		PlayerZoneTrigger = ((TouchGUI)Player.GetComponent(typeof(TouchGUI))).ZoneTrigger;
+		PlayerZoneTrigger = Player.GetComponent<TouchGUI>().ZoneTrigger;
 		// The patrol logic runs inside Enemy_Status, so it has to be called every frame to move
 		// on.
 		if (vEnemyStatus == eEnemyStatus.PatrollingTimer || vEnemyStatus == eEnemyStatus.PatrollingWayPoint)
@@ -183,7 +183,7 @@ public class ENEMY_2 : MonoBehaviour
 		}
 		else if (!(Vector3.Distance(transform.position, Player.transform.position) > (float)seeDistance))
 		{
-			if (((TouchGUI)Player.GetComponent(typeof(TouchGUI))).StatusArea == string.Empty)
+			if (Player.GetComponent<TouchGUI>().StatusArea == string.Empty)
 			{
 				if (PlayerZoneTrigger == ZoneTrigger || ZoneTrigger == 4)
 				{
@@ -213,7 +213,7 @@ public class ENEMY_2 : MonoBehaviour
 			// The in and out phase lengths are TimerWaitIn and TimerWaitOut truncated to whole
 			// seconds, so 4.7 gives 4.
 			if (!(Vector3.Distance(transform.position, Player.transform.position) > (float)seeDistanceGhost) 
-				&& ((TouchGUI)Player.GetComponent(typeof(TouchGUI))).StatusArea == string.Empty 
+				&& Player.GetComponent<TouchGUI>().StatusArea == string.Empty 
 				&& (PlayerZoneTrigger == ZoneTrigger || ZoneTrigger == 4))
 			{
 				Enemy_Status(eEnemyStatus.Follow);
@@ -246,7 +246,7 @@ public class ENEMY_2 : MonoBehaviour
 		}
 		if (vEnemyStatus == eEnemyStatus.Teleport)
 		{
-			if (!(Vector3.Distance(transform.position, Player.transform.position) > (float)seeDistanceGhost) && ((TouchGUI)Player.GetComponent(typeof(TouchGUI))).StatusArea == string.Empty && (PlayerZoneTrigger == ZoneTrigger || ZoneTrigger == 4))
+			if (!(Vector3.Distance(transform.position, Player.transform.position) > (float)seeDistanceGhost) && Player.GetComponent<TouchGUI>().StatusArea == string.Empty && (PlayerZoneTrigger == ZoneTrigger || ZoneTrigger == 4))
 			{
 				Enemy_Status(eEnemyStatus.Follow);
 			}
@@ -276,7 +276,7 @@ public class ENEMY_2 : MonoBehaviour
 					Enemy_Status(OriginStatus);
 					TimerIdle = 0f;
 				}
-				else if (((TouchGUI)Player.GetComponent(typeof(TouchGUI))).StatusArea == string.Empty)
+				else if (Player.GetComponent<TouchGUI>().StatusArea == string.Empty)
 				{
 					vEnemyStatus = eEnemyStatus.Follow;
 					SearchPlayer = false;
@@ -310,8 +310,8 @@ public class ENEMY_2 : MonoBehaviour
 					}
 					OpenDoorEnter = false;
 					TimerOpen = 0f;
-					((Open_Door)Door.GetComponent(typeof(Open_Door))).PressButtonEnemy = true;
-					((Open_Door)Door.GetComponent(typeof(Open_Door))).open = true;
+					Door.GetComponent<Open_Door>().PressButtonEnemy = true;
+					Door.GetComponent<Open_Door>().open = true;
 				}
 				else
 				{
@@ -477,7 +477,7 @@ public class ENEMY_2 : MonoBehaviour
 		{
 			if (!OpenDoorEnter)
 			{
-				((Open_Door)other.GetComponent(typeof(Open_Door))).open = true;
+				other.GetComponent<Open_Door>().open = true;
 				if (vEnemyStatus == eEnemyStatus.OpenDoor && EnemyFollow)
 				{
 					vEnemyStatus = eEnemyStatus.Follow;
@@ -512,10 +512,10 @@ public class ENEMY_2 : MonoBehaviour
 	{
 		if (other.gameObject.tag == "Door" || other.gameObject.name == "navMeshObs")
 		{
-			if (((Open_Door)other.GetComponent(typeof(Open_Door))).open)
+			if (other.GetComponent<Open_Door>().open)
 			{
 				OpenDoorEnter = false;
-				((Open_Door)other.GetComponent(typeof(Open_Door))).PressButtonEnemy = false;
+				other.GetComponent<Open_Door>().PressButtonEnemy = false;
 			}
 			else
 			{
@@ -529,7 +529,7 @@ public class ENEMY_2 : MonoBehaviour
 		}
 		if (vEnemyStatus == eEnemyStatus.Follow)
 		{
-			if (((TouchGUI)Player.GetComponent(typeof(TouchGUI))).StatusArea == "hiddenCloset" || ((TouchGUI)Player.GetComponent(typeof(TouchGUI))).StatusArea == "hiddenBed")
+			if (Player.GetComponent<TouchGUI>().StatusArea == "hiddenCloset" || Player.GetComponent<TouchGUI>().StatusArea == "hiddenBed")
 			{
 				// SearchPlayer stops the enemy, and EnterRoom marks the player as hidden. The
 				// FixedUpdate search branch needs both flags.
@@ -655,9 +655,9 @@ public class ENEMY_2 : MonoBehaviour
 	public virtual void KillPlayer()
 	{
 		// The Dead flag makes the UI switch run once. Later calls only advance the timer.
-		if (!((TouchGUI)Player.GetComponent(typeof(TouchGUI))).Dead)
+		if (!Player.GetComponent<TouchGUI>().Dead)
 		{
-			((TouchGUI)Player.GetComponent(typeof(TouchGUI))).Dead = true;
+			Player.GetComponent<TouchGUI>().Dead = true;
 			BarMenu.SetActive(value: false);
 			Joystick.SetActive(value: false);
 			Player.SetActive(value: false);
@@ -676,7 +676,7 @@ public class ENEMY_2 : MonoBehaviour
 				deadCount = default(int);
 				playTime = default(float);
 				savedTime = default(float);
-				playTime = ((GAMEPLAY)GamePlay.GetComponent(typeof(GAMEPLAY))).PlayTimer;
+				playTime = GamePlay.GetComponent<GAMEPLAY>().PlayTimer;
 				// PlayerPrefs returns 0 for a missing key, so the first death stores 1. This
 				// session's play time is added to the saved total: 120 saved plus 45 played gives
 				// 165.
@@ -687,7 +687,7 @@ public class ENEMY_2 : MonoBehaviour
 				PlayerPrefs.SetInt("DEAD", deadCount);
 				PlayerPrefs.SetFloat("TIME", playTime);
 				PlayerPrefs.Save();
-				((Language)GamePlay.GetComponent(typeof(Language))).MenuLanguage();
+				GamePlay.GetComponent<Language>().MenuLanguage();
 				DeadMenu.SetActive(value: true);
 				TimerDead = 0f;
 				DeadAnimEnd = true;

@@ -109,31 +109,31 @@ public class Pause_Menu : MonoBehaviour
 		Time.timeScale = 0;
 		// Item icons are only ever switched on here, never off, so an icon stays visible once its
 		// item has been owned.
-		if (((Player_Items)aPlayer.GetComponent(typeof(Player_Items))).MusicBox)
+		if (aPlayer.GetComponent<Player_Items>().MusicBox)
 		{
 			MusicBox.SetActive(true);
 		}
-		if (((Player_Items)aPlayer.GetComponent(typeof(Player_Items))).Clock)
+		if (aPlayer.GetComponent<Player_Items>().Clock)
 		{
 			Clock.SetActive(true);
 		}
-		if (((Player_Items)aPlayer.GetComponent(typeof(Player_Items))).Cross)
+		if (aPlayer.GetComponent<Player_Items>().Cross)
 		{
 			Cross.SetActive(true);
 		}
-		if (((Player_Items)aPlayer.GetComponent(typeof(Player_Items))).Book)
+		if (aPlayer.GetComponent<Player_Items>().Book)
 		{
 			Book.SetActive(true);
 		}
-		if (((Player_Items)aPlayer.GetComponent(typeof(Player_Items))).Shape)
+		if (aPlayer.GetComponent<Player_Items>().Shape)
 		{
 			Shape.SetActive(true);
 		}
-		if (((Player_Items)aPlayer.GetComponent(typeof(Player_Items))).Skull)
+		if (aPlayer.GetComponent<Player_Items>().Skull)
 		{
 			Skull.SetActive(true);
 		}
-		if (((Player_Items)aPlayer.GetComponent(typeof(Player_Items))).Photo)
+		if (aPlayer.GetComponent<Player_Items>().Photo)
 		{
 			Photo.SetActive(true);
 		}

@@ -118,7 +118,7 @@ public class RandomSing : MonoBehaviour
         // For example, five collected on NORMAL shows "5/16".
         TextSings.text = (Sing)+"/"+(TotalSings);
 
-        ((Player_Items)Player.gameObject.GetComponent(typeof(Player_Items))).Sings = Sing;
+        Player.gameObject.GetComponent<Player_Items>().Sings = Sing;
     
     }
 
@@ -175,25 +175,25 @@ public class RandomSing : MonoBehaviour
             switch (SingsZone)
             {
                 case "Book":
-                    ((Player_Items)Player.gameObject.GetComponent(typeof(Player_Items))).Book = true;
+                    Player.gameObject.GetComponent<Player_Items>().Book = true;
                     break;
                 case "Cross":
-                    ((Player_Items)Player.gameObject.GetComponent(typeof(Player_Items))).Cross = true;
+                    Player.gameObject.GetComponent<Player_Items>().Cross = true;
                     break;
                 case "Shape":
-                    ((Player_Items)Player.gameObject.GetComponent(typeof(Player_Items))).Shape = true;
+                    Player.gameObject.GetComponent<Player_Items>().Shape = true;
                     break;
                 case "Clock":
-                    ((Player_Items)Player.gameObject.GetComponent(typeof(Player_Items))).Clock = true;
+                    Player.gameObject.GetComponent<Player_Items>().Clock = true;
                     break;
                 case "Photo":
-                    ((Player_Items)Player.gameObject.GetComponent(typeof(Player_Items))).Photo = true;
+                    Player.gameObject.GetComponent<Player_Items>().Photo = true;
                     break;
                 case "Skull":
-                    ((Player_Items)Player.gameObject.GetComponent(typeof(Player_Items))).Skull = true;
+                    Player.gameObject.GetComponent<Player_Items>().Skull = true;
                     break;
                 case "MusicBox":
-                    ((Player_Items)Player.gameObject.GetComponent(typeof(Player_Items))).MusicBox = true;
+                    Player.gameObject.GetComponent<Player_Items>().MusicBox = true;
                     break;
             
             }

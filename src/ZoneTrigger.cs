@@ -17,7 +17,7 @@ public class ZoneTrigger : MonoBehaviour
 	{
 		if (other.gameObject.tag == "Player")
 		{
-			((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).Zone = gameObject.name;
+			aPlayer.GetComponent<TouchGUI>().Zone = gameObject.name;
 		}
 	}
 
@@ -25,7 +25,7 @@ public class ZoneTrigger : MonoBehaviour
 	{
 		if (other.gameObject.tag == "Player")
 		{
-			((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).Zone = string.Empty;
+			aPlayer.GetComponent<TouchGUI>().Zone = string.Empty;
 		}
 	}
 

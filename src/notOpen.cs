@@ -15,7 +15,7 @@ public class notOpen : MonoBehaviour
 		// This matches on the object's name, whereas ZoneTrigger matches on its tag.
 		if (other.gameObject.name == "Player")
 		{
-			((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).OpenZone = true;
+			aPlayer.GetComponent<TouchGUI>().OpenZone = true;
 		}
 	}
 
@@ -23,7 +23,7 @@ public class notOpen : MonoBehaviour
 	{
 		if (other.gameObject.name == "Player")
 		{
-			((TouchGUI)aPlayer.GetComponent(typeof(TouchGUI))).OpenZone = false;
+			aPlayer.GetComponent<TouchGUI>().OpenZone = false;
 		}
 	}
 
