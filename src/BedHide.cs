@@ -115,16 +115,14 @@ public class BedHide : MonoBehaviour {
 		// the leg back to open floor.
 		if (Value == true) 
 			{
-					var aNum = PosY;
 		            var _centerCharacterController = aPlayer.GetComponent<CharacterController>().center;
-		            _centerCharacterController.y = aNum;
+		            _centerCharacterController.y = PosY;
 		            aPlayer.GetComponent<CharacterController>().center = _centerCharacterController;
 			
 				yield return StartCoroutine(MoveObject(aPlayer.transform, pointC,pointB, TimeMove));
 				
-					var aNum1 = 0;
 		            var _centerCharacterController1 = aPlayer.GetComponent<CharacterController>().center;
-		            _centerCharacterController1.y = aNum1;
+		            _centerCharacterController1.y = 0;
 		            aPlayer.GetComponent<CharacterController>().center = _centerCharacterController1;
 					yield return StartCoroutine(MoveObject(aPlayer.transform, pointB, pointA, TimeMove));
 					LeftControl.SetActive(true);
@@ -134,9 +132,8 @@ public class BedHide : MonoBehaviour {
 		            // The left control is hidden for the whole hide move and while hidden, and
 		            // only returns after the leave move ends.
 		            LeftControl.SetActive(false);
-					var aNum = PosY;
 		            var _centerCharacterController = aPlayer.GetComponent<CharacterController>().center;
-		            _centerCharacterController.y = aNum;
+		            _centerCharacterController.y = PosY;
 		            aPlayer.GetComponent<CharacterController>().center = _centerCharacterController;
 					yield return StartCoroutine(MoveObject(aPlayer.transform, pointA, pointB, TimeMove));
 					yield return StartCoroutine(MoveObject(aPlayer.transform, pointB, pointC, TimeMove));

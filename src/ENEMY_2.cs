@@ -181,7 +181,7 @@ public class ENEMY_2 : MonoBehaviour
 		{
 			Enemy_Status(eEnemyStatus.Follow);
 		}
-		else if (!(Vector3.Distance(transform.position, Player.transform.position) > (float)seeDistance))
+		else if (!(Vector3.Distance(transform.position, Player.transform.position) > seeDistance))
 		{
 			if (Player.GetComponent<TouchGUI>().StatusArea == string.Empty)
 			{
@@ -199,7 +199,7 @@ public class ENEMY_2 : MonoBehaviour
 		}
 		// Once the kill has begun, KillPlayer runs its 3 s timer to the end wherever the enemy
 		// goes. DeadAnimEnd stops the calls once the menu is up.
-		if ((Kill || !(Vector3.Distance(transform.position, Player.transform.position) > (float)AttackDist)) && !DeadAnimEnd)
+		if ((Kill || !(Vector3.Distance(transform.position, Player.transform.position) > AttackDist)) && !DeadAnimEnd)
 		{
 			KillPlayer();
 		}
@@ -212,7 +212,7 @@ public class ENEMY_2 : MonoBehaviour
 			// NearPoint alternates between the shadow waypoint nearest the player and WayPointOut.
 			// The in and out phase lengths are TimerWaitIn and TimerWaitOut truncated to whole
 			// seconds, so 4.7 gives 4.
-			if (!(Vector3.Distance(transform.position, Player.transform.position) > (float)seeDistanceGhost) 
+			if (!(Vector3.Distance(transform.position, Player.transform.position) > seeDistanceGhost) 
 				&& Player.GetComponent<TouchGUI>().StatusArea == string.Empty 
 				&& (PlayerZoneTrigger == ZoneTrigger || ZoneTrigger == 4))
 			{
@@ -220,7 +220,7 @@ public class ENEMY_2 : MonoBehaviour
 			}
 			else if (EnemyIn)
 			{
-				if (!(TimerIn < (float)RndTimerIn))
+				if (!(TimerIn < RndTimerIn))
 				{
 					RndTimerIn = (int)TimerWaitIn;
 					TimerIn = 0f;
@@ -232,7 +232,7 @@ public class ENEMY_2 : MonoBehaviour
 					TimerIn += Time.deltaTime;
 				}
 			}
-			else if (!(TimerOut < (float)RndTimerOut))
+			else if (!(TimerOut < RndTimerOut))
 			{
 				RndTimerOut = (int)TimerWaitOut;
 				EnemyIn = true;
@@ -246,11 +246,11 @@ public class ENEMY_2 : MonoBehaviour
 		}
 		if (vEnemyStatus == eEnemyStatus.Teleport)
 		{
-			if (!(Vector3.Distance(transform.position, Player.transform.position) > (float)seeDistanceGhost) && Player.GetComponent<TouchGUI>().StatusArea == string.Empty && (PlayerZoneTrigger == ZoneTrigger || ZoneTrigger == 4))
+			if (!(Vector3.Distance(transform.position, Player.transform.position) > seeDistanceGhost) && Player.GetComponent<TouchGUI>().StatusArea == string.Empty && (PlayerZoneTrigger == ZoneTrigger || ZoneTrigger == 4))
 			{
 				Enemy_Status(eEnemyStatus.Follow);
 			}
-			else if (!(TimerTeleport < (float)RndTimerTeleport))
+			else if (!(TimerTeleport < RndTimerTeleport))
 			{
 				Teleport();
 				// The integer Range excludes its maximum, so the defaults 8 and 14 give 8 to 13
@@ -326,8 +326,7 @@ public class ENEMY_2 : MonoBehaviour
 
 	public virtual void Enemy_Status(eEnemyStatus vStatus)
 	{
-		eEnemyStatus status = vStatus;
-		if (status == eEnemyStatus.Follow)
+		if (vStatus == eEnemyStatus.Follow)
 		{
 			EnemyFollow = true;
 			vEnemyStatus = eEnemyStatus.Follow;
@@ -343,7 +342,7 @@ public class ENEMY_2 : MonoBehaviour
 			PatrolWaitTime = 0f;
 			NewWayPoint = true;
 		}
-		else if (status == eEnemyStatus.PatrollingTimer)
+		else if (vStatus == eEnemyStatus.PatrollingTimer)
 		{
 			EnemyFollow = false;
 			vEnemyStatus = eEnemyStatus.PatrollingTimer;
@@ -355,7 +354,7 @@ public class ENEMY_2 : MonoBehaviour
 			AnimationStatus(vEnemyStatus);
 			seeDistance = IniSeeDistance;
 		}
-		else if (status == eEnemyStatus.PatrollingWayPoint)
+		else if (vStatus == eEnemyStatus.PatrollingWayPoint)
 		{
 			EnemyFollow = false;
 			vEnemyStatus = eEnemyStatus.PatrollingWayPoint;
@@ -367,25 +366,25 @@ public class ENEMY_2 : MonoBehaviour
 			AnimationStatus(vEnemyStatus);
 			seeDistance = IniSeeDistance;
 		}
-		else if (status == eEnemyStatus.NearPoint)
+		else if (vStatus == eEnemyStatus.NearPoint)
 		{
 			nav.enabled = false;
 			EnemyFollow = false;
 			TeleportFollow();
 		}
-		else if (status == eEnemyStatus.Teleport)
+		else if (vStatus == eEnemyStatus.Teleport)
 		{
 			nav.enabled = false;
 			EnemyFollow = false;
 			TeleportFollow();
 		}
-		else if (status == eEnemyStatus.JumpScare)
+		else if (vStatus == eEnemyStatus.JumpScare)
 		{
 			nav.enabled = false;
 			EnemyFollow = false;
 			Teleport();
 		}
-		else if (status == eEnemyStatus.None)
+		else if (vStatus == eEnemyStatus.None)
 		{
 			nav.enabled = false;
 			EnemyFollow = false;
@@ -394,8 +393,7 @@ public class ENEMY_2 : MonoBehaviour
 
 	public virtual void AnimationStatus(eEnemyStatus vStatus)
 	{
-		eEnemyStatus status = vStatus;
-		switch (status)
+		switch (vStatus)
 		{
 		case eEnemyStatus.Follow:
 			DisabledAnim();
@@ -490,8 +488,7 @@ public class ENEMY_2 : MonoBehaviour
 				}
 			}
 		}
-		string tag = other.gameObject.tag;
-		switch (tag)
+		switch (other.gameObject.tag)
 		{
 		case "Basement":
 			ZoneTrigger = 1;
@@ -571,18 +568,17 @@ public class ENEMY_2 : MonoBehaviour
 		float nearestDistance = float.PositiveInfinity;
 		Transform nearest = null;
 		nearestWaypoints.Clear();
-		GameObject[] wayPointsShadow = WayPointsShadow;
-		for (int index = 0; index < wayPointsShadow.Length; index++)
+		for (int index = 0; index < WayPointsShadow.Length; index++)
 		{
 			i++;
-			Vector3 position = wayPointsShadow[index].transform.position;
+			Vector3 position = WayPointsShadow[index].transform.position;
 			// Squared distance keeps the same ordering without a square root. The pick is the
 			// waypoint nearest the player, not the nearest to the enemy.
 			float sqrMagnitude = (position - Player.transform.position).sqrMagnitude;
-			Vector3 vector = wayPointsShadow[index].transform.position - pointer.transform.position;
+			Vector3 vector = WayPointsShadow[index].transform.position - pointer.transform.position;
 			if (!(sqrMagnitude >= nearestDistance))
 			{
-				nearest = wayPointsShadow[index].transform;
+				nearest = WayPointsShadow[index].transform;
 				nearestWaypoints.Add(nearest);
 				nearestDistance = sqrMagnitude;
 			}
@@ -600,8 +596,8 @@ public class ENEMY_2 : MonoBehaviour
 		}
 		else
 		{
-			int index2 = UnityEngine.Random.Range(0, WayPointsGhost.Length);
-			gameObject.transform.position = WayPointsGhost[index2].transform.position;
+			int index = UnityEngine.Random.Range(0, WayPointsGhost.Length);
+			gameObject.transform.position = WayPointsGhost[index].transform.position;
 		}
 	}
 
@@ -658,12 +654,12 @@ public class ENEMY_2 : MonoBehaviour
 		if (!Player.GetComponent<TouchGUI>().Dead)
 		{
 			Player.GetComponent<TouchGUI>().Dead = true;
-			BarMenu.SetActive(value: false);
-			Joystick.SetActive(value: false);
-			Player.SetActive(value: false);
-			CamMenu.SetActive(value: false);
-			DeadScene.SetActive(value: true);
-			EnemyDead.SetActive(value: true);
+			BarMenu.SetActive(false);
+			Joystick.SetActive(false);
+			Player.SetActive(false);
+			CamMenu.SetActive(false);
+			DeadScene.SetActive(true);
+			EnemyDead.SetActive(true);
 			Kill = true;
 		}
 		if (Kill)
@@ -673,9 +669,6 @@ public class ENEMY_2 : MonoBehaviour
 				int deadCount;
 				float playTime;
 				float savedTime;
-				deadCount = default(int);
-				playTime = default(float);
-				savedTime = default(float);
 				playTime = GamePlay.GetComponent<GAMEPLAY>().PlayTimer;
 				// PlayerPrefs returns 0 for a missing key, so the first death stores 1. This
 				// session's play time is added to the saved total: 120 saved plus 45 played gives
@@ -688,7 +681,7 @@ public class ENEMY_2 : MonoBehaviour
 				PlayerPrefs.SetFloat("TIME", playTime);
 				PlayerPrefs.Save();
 				GamePlay.GetComponent<Language>().MenuLanguage();
-				DeadMenu.SetActive(value: true);
+				DeadMenu.SetActive(true);
 				TimerDead = 0f;
 				DeadAnimEnd = true;
 				Kill = false;

@@ -97,13 +97,13 @@ public class GAMEPLAY : MonoBehaviour
 			Skull.SetActive(false);
 			Enemy1.SetActive(false);
 			
-			float x = 0;
-			float r = 0;
+			float savedTime;
+			float totalTime;
 			
-			x = PlayerPrefs.GetFloat("TIME");
-			r = x + PlayTimer;
+			savedTime = PlayerPrefs.GetFloat("TIME");
+			totalTime = savedTime + PlayTimer;
 			
-			PlayerPrefs.SetFloat("TIME",r);
+			PlayerPrefs.SetFloat("TIME",totalTime);
 			PlayerPrefs.SetString("OPTION","END");
 			PlayerPrefs.Save();
 			Application.LoadLevel("1_Comic");			

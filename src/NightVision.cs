@@ -10,6 +10,6 @@ public class NightVision : MonoBehaviour
 	/// </summary>
 	void RenderingPath_Deffered()
 	{
-		Camera.main.renderingPath = RenderingPath.DeferredLighting;;
+		Camera.main.renderingPath = RenderingPath.DeferredLighting;
 	}
 }

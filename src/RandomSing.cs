@@ -32,7 +32,7 @@ public class RandomSing : MonoBehaviour
                 break;           
         }
 
-        string Status = null;
+        string Status;
 
         // Read once into a local, so switching OPTION to Continue below does not also run the
         // Continue branch in this same Start.
@@ -111,8 +111,6 @@ public class RandomSing : MonoBehaviour
         
         int Sing;
 
-        Sing = 0;
-
         Sing = PlayerPrefs.GetInt("Sings");
 
         // For example, five collected on NORMAL shows "5/16".
@@ -128,11 +126,9 @@ public class RandomSing : MonoBehaviour
     /// </summary>
     public void RandomSings(string SingsZone)
     {
-        GameObject[] ActiveSings = null;
+        GameObject[] ActiveSings;
 
         int ActiveSingNumber;
-
-        ActiveSingNumber = 0;
 
         ActiveSings = GameObject.FindGameObjectsWithTag(SingsZone);
 
@@ -155,11 +151,9 @@ public class RandomSing : MonoBehaviour
     /// </summary>
     public void Sings(string SingsZone)
     {
-        GameObject[] ActiveSings = null;
+        GameObject[] ActiveSings;
 
         int ActiveSingNumber;
-
-        ActiveSingNumber = 0;
 
         ActiveSings = GameObject.FindGameObjectsWithTag(SingsZone);
 

@@ -12,7 +12,7 @@ public class SingHit : MonoBehaviour {
 		
 		// Runs the pickup effect once, in the physics step after SingCollected sets
 		// ActiveParticle.
-		GameObject instantiatedFX = null;
+		GameObject instantiatedFX;
 		
 		if(ActiveParticle)
 		{

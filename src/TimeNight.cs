@@ -20,7 +20,7 @@ public class TimeNight : MonoBehaviour
 
 	public virtual void Update()
 	{
-		string Format = null;
+		string Format;
 		if (Time.timeScale != 0)
 		{
 			TimerIntervalMn = TimerIntervalMn + Time.deltaTime;
