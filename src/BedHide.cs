@@ -20,7 +20,7 @@ public class BedHide : MonoBehaviour {
 	
 	public string PlayerInside;
 	public GameObject InsideIcon;
-	private float TimerHideBeb;
+	private float TimerHideBed;
 	private Transform PosIni;
 	private float height;
 	public float PosY = 2;

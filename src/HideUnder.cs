@@ -17,7 +17,7 @@ public class HideUnder : MonoBehaviour
 	public bool PressButton;
 	public string PlayerInside;
 	
-	private float TimerHideBeb;
+	private float TimerHideBed;
 	
 	public Texture IconTexture;
 	public GUITexture GUITextureBtn;

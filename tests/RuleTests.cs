@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-/// <summary>The rules that the jobs rest on: difficulty totals, the enemy schedule and the enemies' sight.</summary>
+/// <summary>The rules under the play: difficulty totals, the enemy schedule and the enemies' sight.</summary>
 public class RuleTests
 {
 	[Fact]
